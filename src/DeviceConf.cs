@@ -100,10 +100,10 @@ namespace Melvitia.AutodownloaderConf
         /// <returns>A copy of the device configuration</returns>
         public DeviceConf Clone()
         {
-            // Only DevIdent, ScheduleConf, RecordDesc and DeleteRecordAfterAutodownload carry
-            // over, so the copy has IsSecure false and null UserName and Password. If
-            // DevIdent.Clone returns another type, the cast gives null and the constructor throws.
-            return new DeviceConf(this.DevIdent.Clone() as DeviceIdent, this.ScheduleConf != null ? this.ScheduleConf.Clone() : null) { RecordDesc = this.RecordDesc, DeleteRecordAfterAutodownload = this.DeleteRecordAfterAutodownload };
+            // The password is copied into its own array, so changing the copy's bytes leaves the
+            // original's alone. If DevIdent.Clone returns another type, the cast gives null and the
+            // constructor throws.
+            return new DeviceConf(this.DevIdent.Clone() as DeviceIdent, this.ScheduleConf != null ? this.ScheduleConf.Clone() : null) { RecordDesc = this.RecordDesc, DeleteRecordAfterAutodownload = this.DeleteRecordAfterAutodownload, IsSecure = this.IsSecure, UserName = this.UserName, Password = this.Password != null ? (byte[])this.Password.Clone() : null };
         }
     }
 }

@@ -42,8 +42,12 @@ namespace Melvitia.AutodownloaderConf.Tests
         [Fact]
         public void CloneCopiesSettings()
         {
-            DeviceConf conf = new DeviceConf(new DeviceIdent(), new ScheduleConf()) { RecordDesc = "/srv/records", DeleteRecordAfterAutodownload = true };
+            DeviceConf conf = new DeviceConf(new DeviceIdent(), new ScheduleConf()) { RecordDesc = "/srv/records", DeleteRecordAfterAutodownload = true, IsSecure = true, UserName = "operator", Password = new byte[] { 9, 8, 7 } };
             DeviceConf copy = conf.Clone();
+            Assert.True(copy.IsSecure);
+            Assert.Equal("operator", copy.UserName);
+            Assert.Equal(new byte[] { 9, 8, 7 }, copy.Password);
+            Assert.NotSame(conf.Password, copy.Password);
             Assert.NotSame(conf.DevIdent, copy.DevIdent);
             Assert.NotNull(copy.ScheduleConf);
             Assert.NotSame(conf.ScheduleConf, copy.ScheduleConf);

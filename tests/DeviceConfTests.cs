@@ -12,6 +12,11 @@ namespace Melvitia.AutodownloaderConf.Tests
     /// </summary>
     public class DeviceConfTests
     {
+        private static DeviceConf NewFullConf()
+        {
+            return new DeviceConf(new DeviceIdent(), new ScheduleConf()) { RecordDesc = "/srv/records", DeleteRecordAfterAutodownload = true, IsSecure = true, UserName = "operator", Password = new byte[] { 9, 8, 7 } };
+        }
+
         /// <summary>
         /// A new configuration keeps the schedule given and refuses a missing identification.
         /// </summary>
@@ -42,7 +47,7 @@ namespace Melvitia.AutodownloaderConf.Tests
         [Fact]
         public void CloneCopiesSettings()
         {
-            DeviceConf conf = new DeviceConf(new DeviceIdent(), new ScheduleConf()) { RecordDesc = "/srv/records", DeleteRecordAfterAutodownload = true, IsSecure = true, UserName = "operator", Password = new byte[] { 9, 8, 7 } };
+            DeviceConf conf = NewFullConf();
             DeviceConf copy = conf.Clone();
             Assert.True(copy.IsSecure);
             Assert.Equal("operator", copy.UserName);
@@ -62,7 +67,7 @@ namespace Melvitia.AutodownloaderConf.Tests
         [Fact]
         public void SaveAndLoad()
         {
-            DeviceConf conf = new DeviceConf(new DeviceIdent(), new ScheduleConf()) { RecordDesc = "/srv/records", DeleteRecordAfterAutodownload = true, IsSecure = true, UserName = "operator", Password = new byte[] { 9, 8, 7 } };
+            DeviceConf conf = NewFullConf();
             DataContractSerializer serializer = new DataContractSerializer(typeof(DeviceConf));
             MemoryStream stream = new MemoryStream();
             serializer.WriteObject(stream, conf);
